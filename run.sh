@@ -1,0 +1,19 @@
+#!/usr/bin/env bash
+# The start: builds the game, starts the server stand-in on 127.0.0.1:$PORT (8765 unless set), runs
+# the example against it with this terminal's input, and stops the server when the example ends.
+set -e
+cd "$(dirname "$0")"
+PORT=${PORT:-8765}
+log=$(mktemp)
+for project in stubs/server example; do
+	dotnet build "$project" -nologo -v q > "$log" 2>&1 || { cat "$log"; exit 1; }
+done
+rm -f "$log"
+dotnet stubs/server/bin/Debug/net10.0/Server.dll "$PORT" > /dev/null &
+server=$!
+trap 'kill $server 2> /dev/null' EXIT
+for i in $(seq 50); do
+	curl -s -o /dev/null -X POST "http://127.0.0.1:$PORT/" && break
+	sleep 0.1
+done
+dotnet example/bin/Debug/net10.0/Example.dll "http://127.0.0.1:$PORT/"
