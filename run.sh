@@ -13,7 +13,7 @@ dotnet stubs/server/bin/Debug/net10.0/Server.dll "$PORT" > /dev/null &
 server=$!
 trap 'kill $server 2> /dev/null' EXIT
 for i in $(seq 50); do
-	curl -s -o /dev/null -X POST "http://127.0.0.1:$PORT/" && break
+	curl -s -o /dev/null -d z=0 "http://127.0.0.1:$PORT/" && break
 	sleep 0.1
 done
 dotnet example/bin/Debug/net10.0/Example.dll "http://127.0.0.1:$PORT/"

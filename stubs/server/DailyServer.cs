@@ -63,27 +63,32 @@ public class DailyServer {
 		return (Now ().Date - new DateTime (2000, 1, 1)).Days;
 	}
 
+	/// <summary>
+	/// Serves until stopped; a request that fails on its way, such as one the listener has already
+	/// refused, is passed over.
+	/// </summary>
 	async Task Serve () {
-		while (true) {
-			HttpListenerContext context;
+		while (listener.IsListening) {
 			try {
-				context = await listener.GetContextAsync ();
+				Reply (await listener.GetContextAsync ());
 			} catch (Exception) {
-				return;
 			}
-			Cookie cookie = context.Request.Cookies ["session"];
-			string id = cookie != null && sessions.ContainsKey (cookie.Value) ? cookie.Value : Guid.NewGuid ().ToString ("N");
-			if (!sessions.ContainsKey (id))
-				sessions [id] = new Session ();
-			string path = context.Request.RawUrl.Substring (root.Length);
-			string answer = Answer (path.Split ('/'), sessions [id]);
-			context.Response.StatusCode = answer == null ? 404 : 200;
-			context.Response.AddHeader ("Set-Cookie", "session=" + id + "; Path=/");
-			byte[] body = Encoding.UTF8.GetBytes (answer ?? "Not Found");
-			context.Response.ContentType = "text/plain; charset=utf-8";
-			context.Response.OutputStream.Write (body, 0, body.Length);
-			context.Response.Close ();
 		}
+	}
+
+	void Reply (HttpListenerContext context) {
+		Cookie cookie = context.Request.Cookies ["session"];
+		string id = cookie != null && sessions.ContainsKey (cookie.Value) ? cookie.Value : Guid.NewGuid ().ToString ("N");
+		if (!sessions.ContainsKey (id))
+			sessions [id] = new Session ();
+		string path = context.Request.RawUrl.Substring (root.Length);
+		string answer = Answer (path.Split ('/'), sessions [id]);
+		context.Response.StatusCode = answer == null ? 404 : 200;
+		context.Response.AddHeader ("Set-Cookie", "session=" + id + "; Path=/");
+		byte[] body = Encoding.UTF8.GetBytes (answer ?? "Not Found");
+		context.Response.ContentType = "text/plain; charset=utf-8";
+		context.Response.OutputStream.Write (body, 0, body.Length);
+		context.Response.Close ();
 	}
 
 	string Answer (string[] path, Session s) {
