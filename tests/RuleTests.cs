@@ -79,7 +79,7 @@ public class RuleTests {
 		run.OpenEasy ();
 		GameController.api_adr = GameRun.NewAddress ();
 		using var server = reply == null ? null : GameRun.Canned (GameController.api_adr, reply);
-		run.Do (string.Format ("tap {0} {1}", 224, 1601));
+		run.Do ("tap 224 1601");
 		run.Until (() => GameObject.Find ("Baduk(Clone)") == null);
 		Assert.Equal ("TodaySet(Clone)", GameObject.Find ("Background").transform.GetChild (0).name);
 	}
