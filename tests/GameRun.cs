@@ -35,6 +35,11 @@ public sealed class GameRun : IDisposable {
 	public BadukController Board { get { return GameObject.FindWithTag ("BadukController").GetComponent<BadukController> (); } }
 
 	/// <summary>
+	/// The first page under the Background.
+	/// </summary>
+	public static GameObject Page { get { return GameObject.Find ("Background").transform.GetChild (0).gameObject; } }
+
+	/// <summary>
 	/// A new start of the game with the same PlayerPrefs file.
 	/// </summary>
 	public void Restart () {

@@ -13,8 +13,6 @@ public class JobTests {
 
 	static int Today { get { return (DateTime.Now.Date - new DateTime (2000, 1, 1)).Days; } }
 
-	static GameObject Page { get { return GameObject.Find ("Background").transform.GetChild (0).gameObject; } }
-
 	static int Lines (string screen, string text) {
 		return screen.Split ('\n').Count (l => l.Contains (text));
 	}
@@ -46,7 +44,7 @@ public class JobTests {
 		run.Do ("click About");
 		Assert.Equal (0, navi.anchoredPosition.x);
 		Assert.Null (GameObject.Find ("InvisibleModal"));
-		Assert.Equal ("About(Clone)", Page.name);
+		Assert.Equal ("About(Clone)", GameRun.Page.name);
 	}
 
 	[Fact]
@@ -72,9 +70,9 @@ public class JobTests {
 		using GameRun run = new GameRun ();
 		DailyServer.Now = () => DateTime.Today.AddDays (1).AddSeconds (-1.5);
 		run.OpenTodaySet ();
-		GameObject first = Page;
+		GameObject first = GameRun.Page;
 		run.Until (() => run.Count ("rate size") == 2);
-		Assert.NotSame (first, Page);
+		Assert.NotSame (first, GameRun.Page);
 		Assert.False (first);
 	}
 
@@ -82,10 +80,10 @@ public class JobTests {
 	public void StoreLink_OpensTheAddressAndLeavesThePage () {
 		using GameRun run = new GameRun ();
 		run.OpenTodaySet ();
-		GameObject page = Page;
+		GameObject page = GameRun.Page;
 		run.Do ("click Drawer", "click tsumego.example", "wait 0.1");
 		Assert.Contains ("OpenURL: https://play.google.com/store/apps/details?id=com.example.tsumego", run.Log);
-		Assert.Same (page, Page);
+		Assert.Same (page, GameRun.Page);
 		Assert.True (page);
 	}
 
@@ -171,7 +169,7 @@ public class JobTests {
 		run.Do ("click BackBtn", "wait 0.5");
 		Assert.Null (GameObject.Find ("Baduk(Clone)"));
 		Assert.Equal (1, GameObject.Find ("Background").transform.childCount);
-		RectTransform page = Page.GetComponent<RectTransform> ();
+		RectTransform page = GameRun.Page.GetComponent<RectTransform> ();
 		Assert.Equal ((0f, 1f), (page.anchorMin.x, page.anchorMax.x));
 		Assert.True (GameObject.Find ("Drawer").GetComponent<Button> ().enabled);
 		Assert.False (GameObject.Find ("BackBtn").GetComponent<Image> ().enabled);
@@ -235,6 +233,6 @@ public class JobTests {
 		Assert.Contains ("WWW Ok!: TIMEOVER", run.Log);
 		run.Until (() => run.Count ("rate size") == 2);
 		Assert.Null (GameObject.Find ("Baduk(Clone)"));
-		Assert.Equal ("TodaySet(Clone)", Page.name);
+		Assert.Equal ("TodaySet(Clone)", GameRun.Page.name);
 	}
 }

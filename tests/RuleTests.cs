@@ -81,7 +81,7 @@ public class RuleTests {
 		using var server = reply == null ? null : GameRun.Canned (GameController.api_adr, reply);
 		run.Do ("tap 224 1601");
 		run.Until (() => GameObject.Find ("Baduk(Clone)") == null);
-		Assert.Equal ("TodaySet(Clone)", GameObject.Find ("Background").transform.GetChild (0).name);
+		Assert.Equal ("TodaySet(Clone)", GameRun.Page.name);
 	}
 
 	[Fact]
