@@ -78,11 +78,13 @@ public class DailyServer {
 
 	void Reply (HttpListenerContext context) {
 		Cookie cookie = context.Request.Cookies ["session"];
-		string id = cookie != null && sessions.ContainsKey (cookie.Value) ? cookie.Value : Guid.NewGuid ().ToString ("N");
-		if (!sessions.ContainsKey (id))
-			sessions [id] = new Session ();
+		string id = cookie?.Value;
+		if (id == null || !sessions.TryGetValue (id, out Session session)) {
+			id = Guid.NewGuid ().ToString ("N");
+			sessions [id] = session = new Session ();
+		}
 		string path = context.Request.RawUrl.Substring (root.Length);
-		string answer = Answer (path.Split ('/'), sessions [id]);
+		string answer = Answer (path.Split ('/'), session);
 		context.Response.StatusCode = answer == null ? 404 : 200;
 		context.Response.AddHeader ("Set-Cookie", "session=" + id + "; Path=/");
 		byte[] body = Encoding.UTF8.GetBytes (answer ?? "Not Found");
@@ -103,7 +105,6 @@ public class DailyServer {
 			if (!int.TryParse (path [3], out int level) || level < 1 || level > problems.Length)
 				return "ERROR";
 			s.level = level;
-			s.line = 0;
 			s.wins = 0;
 			Restart (s, 0);
 			problems [level - 1].tries++;
