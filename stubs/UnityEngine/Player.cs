@@ -13,6 +13,7 @@ namespace UnityEngine {
 		internal static List<GameObject> roots = new List<GameObject> ();
 		internal static List<Object> doomed = new List<Object> ();
 		static List<Routine> routines = new List<Routine> ();
+		static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo> ();
 		static int frame;
 
 		class Routine {
@@ -145,7 +146,9 @@ namespace UnityEngine {
 		}
 
 		static void Send (MonoBehaviour mb, string message) {
-			MethodInfo m = mb.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+			(Type, string) key = (mb.GetType (), message);
+			if (!messages.TryGetValue (key, out MethodInfo m))
+				messages [key] = m = key.Item1.GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
 			if (m != null)
 				Call (() => m.Invoke (mb, null));
 		}
