@@ -9,11 +9,12 @@ for project in stubs/server example; do
 	dotnet build "$project" -nologo -v q > "$log" 2>&1 || { cat "$log"; exit 1; }
 done
 rm -f "$log"
-dotnet stubs/server/bin/Debug/net10.0/Server.dll "$PORT" > /dev/null &
+out=$(mktemp)
+dotnet stubs/server/bin/Debug/net10.0/Server.dll "$PORT" > "$out" &
 server=$!
-trap 'kill $server 2> /dev/null' EXIT
+trap 'kill $server 2> /dev/null; rm -f "$out"' EXIT
 for i in $(seq 50); do
-	curl -s -o /dev/null -d z=0 "http://127.0.0.1:$PORT/" && break
+	grep -q "listening on" "$out" && break
 	sleep 0.1
 done
 dotnet example/bin/Debug/net10.0/Example.dll "http://127.0.0.1:$PORT/"
