@@ -66,6 +66,7 @@ public class BadukController : MonoBehaviour {
 
         googleAnalytics.LogScreen("Today Level " + level_);
         /// GoogleMobileAds
+        if (interstitial != null) interstitial.Destroy();
         interstitial = new GoogleMobileAds.Api.InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
         request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
     }

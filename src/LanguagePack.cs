@@ -37,9 +37,8 @@ public static class LanguagePack
 		// The indexer assignments below overwrite a repeated key silently instead of throwing like
 		// Add would, so a duplicated key keeps its last value without any error.
 		pub_txt = new Dictionary<string, string>();
-		// Only the exact Korean and Chinese enum values pick a translated set. Every other
-		// SystemLanguage value, including the other Chinese members of the enum, falls through to
-		// the English set at the end.
+		// Korean and the Chinese enum values pick a translated set. Every other SystemLanguage
+		// value falls through to the English set at the end.
 		if(Application.systemLanguage == SystemLanguage.Korean)
 		{
 			// Each branch must assign the same set of keys. A key left out of one branch only
@@ -212,9 +211,9 @@ public static class LanguagePack
 			// key.
 			pub_txt["DailyDorrilor About 5"] = string.Empty;
 		}
-		else if(Application.systemLanguage == SystemLanguage.Chinese)
+		else if(Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional)
 		{
-			// Chosen only when Application.systemLanguage equals SystemLanguage.Chinese. Some
+			// Devices report Simplified or Traditional Chinese, older engines plain Chinese. Some
 			// entries below hold English text, and they still count toward the required key set.
 			pub_txt["Success Rate"] = "成功率";
 			pub_txt["B"] = "黑";

@@ -199,12 +199,13 @@ public class LevelBtn : MonoBehaviour {
 			Debug.Log ("WWW Ok!: " + www.text);
 			// Keeps the session cookie for later requests.
 			gameController.SetCookie(UnityCookies.ParseCookies(www));
-			getOK = true;
-			if(waitOK){
-				badukController.wait_ai_ = false;
-			}
 		} else {
 			Debug.Log ("WWW Error: "+ www.error);
+		}
+		// A failed request frees the board too; its first move then fails and goes back.
+		getOK = true;
+		if(waitOK){
+			badukController.wait_ai_ = false;
 		}
 	}
 }

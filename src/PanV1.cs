@@ -10,8 +10,8 @@ public static class PanV1
     static int[] hx = new int[4] { 0, 1, 0, -1 };
     /// <summary>
     /// Returns the new board, or the unchanged state when the move is off-board, on an occupied
-    /// point, has an unknown colour, is suicide, or sits outside the empty region joined to the
-    /// last point.
+    /// point, has an unknown colour, is suicide, or sits in the open area: the empty region joined
+    /// to the last point.
     /// </summary>
     public static string putStone(string state, int y, int x, char c)
     {
@@ -30,8 +30,8 @@ public static class PanV1
         else return state;
 
         Queue<int> que = new Queue<int>();
-        // Flood fill over empty points from the bottom-right corner; a move is only allowed inside
-        // that connected empty area, so that corner must be empty for any move to succeed.
+        // Flood fill over empty points from the bottom-right corner; a move inside that connected
+        // empty area, outside the problem, is refused.
         que.Enqueue(n * n - 1);
         _isc[n * n - 1] = 1;
 

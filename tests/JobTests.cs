@@ -190,6 +190,7 @@ public class JobTests {
 	[Theory]
 	[InlineData ("ko-KR", "도움말")]
 	[InlineData ("zh-CN", "帮助")]
+	[InlineData ("zh-TW", "帮助")]
 	[InlineData ("fr-FR", "About")]
 	public void Languages_TextsFollowTheSystemLanguage (string culture, string about) {
 		CultureInfo before = CultureInfo.CurrentUICulture;

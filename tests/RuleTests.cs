@@ -85,6 +85,16 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void Board_TakesAMoveAfterTheProblemRequestFailedAndThenGoesBack () {
+		using GameRun run = new GameRun ();
+		run.OpenTodaySet ();
+		GameController.api_adr = GameRun.NewAddress ();
+		run.Do ("click Easy", "wait 1", "tap 224 1601");
+		Assert.Contains ("put! 0, 1", run.Log);
+		run.Until (() => GameObject.Find ("Baduk(Clone)") == null);
+	}
+
+	[Fact]
 	public void Board_ClearsOnlyOnExactlyLevelTimesTwoPlusOneWins () {
 		using GameRun run = new GameRun ();
 		run.OpenEasy ();

@@ -54,6 +54,10 @@ namespace GoogleMobileAds.Api {
 		public void Show () {
 			Debug.Log ("Interstitial ad shown: " + adUnitId);
 		}
+
+		public void Destroy () {
+			loaded = false;
+		}
 	}
 
 	public class AdFailedToLoadEventArgs : EventArgs {

@@ -53,14 +53,15 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum SystemLanguage { Chinese, English, Korean }
+	public enum SystemLanguage { Chinese, English, Korean, ChineseSimplified, ChineseTraditional }
 
 	public static class Application {
 		public static SystemLanguage systemLanguage {
 			get {
 				switch (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName) {
 				case "ko": return SystemLanguage.Korean;
-				case "zh": return SystemLanguage.Chinese;
+				// Like a device, the engine names the script: Traditional under zh-Hant, else Simplified.
+				case "zh": return CultureInfo.CurrentUICulture.Parent.Name == "zh-Hant" ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
 				default: return SystemLanguage.English;
 				}
 			}
