@@ -41,7 +41,7 @@ public class Baduk : MonoBehaviour
     private BadukController badukController;
 
     private bool touched;
-    private bool cbtntch;
+    private bool refresh_touched;
     private int N = 15;
     private Vector3 last_mouse;
 
@@ -150,8 +150,8 @@ public class Baduk : MonoBehaviour
 
         padding = unit_px / 20;
         board_size = canvas_size - padding * 2;
-        put_gap = (float)board_size * 2.213f / (float)N;
-        last_put_size = (float)board_size * 0.15f / (float)N;
+        put_gap = board_size * 2.213f / N;
+        last_put_size = board_size * 0.15f / N;
 
         crosshair.SetOffset(new Vector2(put_gap * 2f / 3f + padding + 1, unit_px + 2 + put_gap + padding));
 
@@ -163,9 +163,8 @@ public class Baduk : MonoBehaviour
             // These are cell centres. With board_size 750, each cell is 50 px, and line i sits at
             // padding + 25 + 50i.
             float v = padding + board_size * (i + 0.5f) / N;
-            float u = v;
-            drawLine(order1, v, s, u, e, Color.black);
-            drawLine(order1, s, v, e, u, Color.black);
+            drawLine(order1, v, s, v, e, Color.black);
+            drawLine(order1, s, v, e, v, Color.black);
         }
         for (int y = 3; y <= 11; y += 4)
         {
@@ -178,7 +177,7 @@ public class Baduk : MonoBehaviour
                 float dy = padding + board_size * (y + 0.5f) / N;
                 float dx = padding + board_size * (x + 0.5f) / N;
                 // With board_size 750, the radius is (750 + 215) / 185 ≈ 5.2, so 5 px.
-                int size = (int)(((float)board_size + 215f) / 185f);
+                int size = (int)((board_size + 215f) / 185f);
 
                 drawCircle(order1, dx, dy, size, Color.black, true);
             }
@@ -194,7 +193,7 @@ public class Baduk : MonoBehaviour
                 float dx = padding + board_size * (x + 0.5f) / N;
                 // A radius of 0.53 cell gives a diameter of 1.06 cells, so neighbouring stones
                 // overlap slightly.
-                int size = (int)((float)board_size * 0.53f / N);
+                int size = (int)(board_size * 0.53f / N);
                 stones[y, x] = drawCircle(order2, dx, dy, size, Color.white, true);
                 stones[y, x].SetActive(false);
             }
@@ -205,32 +204,31 @@ public class Baduk : MonoBehaviour
         red_stone.SetActive(false);
 
         // create turn stone
-        float cb = padding + board_size * (N - 3.5f) / N;
+        float turnY = padding + board_size * (N - 3.5f) / N;
         // This sits 1 px above the turn stone's centre row.
-        float ct = padding + board_size * (N - 3.5f) / N - 1f;
-        float tt = padding + board_size * 11.5f / N;
-        float bt = padding + board_size * 11.5f / N;
-        float nt = padding + board_size * 13.3f / N;
+        float turnTextY = padding + board_size * (N - 3.5f) / N - 1f;
+        float turnX = padding + board_size * 11.5f / N;
+        float colorTextX = padding + board_size * 11.5f / N;
+        float toMoveX = padding + board_size * 13.3f / N;
         float stoneSize = board_size * 0.5f / N;
-        float crx = padding + board_size * (N - 4.8f) / N;
-        float cry = padding + board_size * 12f / N;
-        turn_stone = drawCircle(order3, tt, cb, stoneSize, Color.black, true);
+        float rateY = padding + board_size * (N - 4.8f) / N;
+        float rateX = padding + board_size * 12f / N;
+        turn_stone = drawCircle(order3, turnX, turnY, stoneSize, Color.black, true);
         turn_text = new GameObject[2];
-        int btnSize = (int)(canvas_size / 22f);
-        int trySize = (int)(canvas_size / 24f);
-        turn_text[0] = drawText(order3, bt, ct, LanguagePack.Get("B"), btnSize, Color.white, FontType.FT_NONE);
-        turn_text[1] = drawText(order3, nt, ct, LanguagePack.Get("To Move"), btnSize, Color.white, FontType.FT_OUTLINE);
-        trywin = drawText(order3, cry, crx, LanguagePack.Get("Success Rate"), trySize, Color.white, FontType.FT_SHADOW);
+        int turnTextSize = (int)(canvas_size / 22f);
+        int rateTextSize = (int)(canvas_size / 24f);
+        turn_text[0] = drawText(order3, colorTextX, turnTextY, LanguagePack.Get("B"), turnTextSize, Color.white, FontType.FT_NONE);
+        turn_text[1] = drawText(order3, toMoveX, turnTextY, LanguagePack.Get("To Move"), turnTextSize, Color.white, FontType.FT_OUTLINE);
+        trywin = drawText(order3, rateX, rateY, LanguagePack.Get("Success Rate"), rateTextSize, Color.white, FontType.FT_SHADOW);
         refresh = drawRefresh(order3, padding + board_size * 7.5f / N, padding + board_size * (N - 1.5f) / N, board_size / N, Color.black);
 
         green_stones = new GameObject[8];
-        for (int i = 0; i < 8; ++i)
+        for (int i = 0; i < green_stones.Length; ++i)
         {
-            float dy = padding + board_size * (i + 0.5f) / N;
-            float dx = cb;
+            float dx = padding + board_size * (i + 0.5f) / N;
             // The x position comes from column i and the y position from row N - 3.5. That puts
             // eight circles along row 11.5.
-            green_stones[i] = drawCircle(order3, dy, dx, board_size * 0.475f / N, new Color(0f, 1f, 0f, 0.4f));
+            green_stones[i] = drawCircle(order3, dx, turnY, board_size * 0.475f / N, new Color(0f, 1f, 0f, 0.4f));
             green_stones[i].SetActive(false);
         }
 
@@ -255,11 +253,11 @@ public class Baduk : MonoBehaviour
             last_mouse = Input.mousePosition;
         }
 
-        if (cbtntch && last_mouse != Input.mousePosition)
+        if (refresh_touched && last_mouse != Input.mousePosition)
         {
             float x = Input.mousePosition.x;
             float y = Screen.height - Input.mousePosition.y - unit_px - 2f;
-            changeBtnColor(x, y);
+            changeRefreshColor(x, y);
             last_mouse = Input.mousePosition;
         }
 
@@ -284,10 +282,10 @@ public class Baduk : MonoBehaviour
         if (x >= canvas_size || y < 0 || y >= canvas_size)
             return;
 
-        if (touchedCBtn(x, y))
+        if (touchedRefresh(x, y))
         {
-            changeBtnColor(x, y);
-            cbtntch = true;
+            changeRefreshColor(x, y);
+            refresh_touched = true;
             return;
         }
 
@@ -311,19 +309,19 @@ public class Baduk : MonoBehaviour
             int put = getPanPos(pos);
             badukController.Put(put / N, put % N);
         }
-        if (cbtntch)
+        if (refresh_touched)
         {
             float x = Input.mousePosition.x;
             float y = Screen.height - Input.mousePosition.y - unit_px - 2f;
 
-            if (touchedCBtn(x, y))
+            if (touchedRefresh(x, y))
             {
                 badukController.Refresh();
             }
 
-            cbtntch = false;
+            refresh_touched = false;
             // (-5, -5) is outside the button area, so the icon goes back to black.
-            changeBtnColor(-5f, -5f);
+            changeRefreshColor(-5f, -5f);
         }
         // This forces a mismatch with the pointer, so the next press redraws on its first move.
         last_mouse.x = -5f;
@@ -395,7 +393,7 @@ public class Baduk : MonoBehaviour
     /// </summary>
     public void SetGreenCircle(int su, int fill)
     {
-        for (int i = 0; i < 8; ++i)
+        for (int i = 0; i < green_stones.Length; ++i)
         {
             RawImage img = green_stones[i].GetComponent<RawImage>();
             img.color = new Color(img.color.r, img.color.g, img.color.b, i < fill ? 1f : 0.4f);
@@ -421,7 +419,7 @@ public class Baduk : MonoBehaviour
         turn_text[0].GetComponent<Text>().color = turn == 'B' ? Color.white : Color.black;
         turn_text[1].GetComponent<Text>().color = turn == 'B' ? Color.white : Color.black;
         // The outline takes the stone colour so the text keeps contrast on either turn.
-        turn_text[1].GetComponent<Text>().GetComponent<Outline>().effectColor = turn == 'B' ? Color.black : Color.white;
+        turn_text[1].GetComponent<Outline>().effectColor = turn == 'B' ? Color.black : Color.white;
     }
 
     /// <summary>
@@ -524,15 +522,15 @@ public class Baduk : MonoBehaviour
     /// The hit area is the 2×2 cells from column 6.5 to 8.5 and row 12.5 to 14.5. It is centred on
     /// the refresh icon at (7.5, 13.5).
     /// </summary>
-    private bool touchedCBtn(float x, float y)
+    private bool touchedRefresh(float x, float y)
     {
         return padding + board_size * 6.5f / N <= x && x < padding + board_size * 8.5f / N
             && padding + board_size * 12.5f / N <= y && y < padding + board_size * 14.5f / N;
     }
 
-    private void changeBtnColor(float x, float y)
+    private void changeRefreshColor(float x, float y)
     {
-        refresh.GetComponent<RawImage>().color = touchedCBtn(x, y) ? Color.white : Color.black;
+        refresh.GetComponent<RawImage>().color = touchedRefresh(x, y) ? Color.white : Color.black;
     }
 
     private int getPanPos(Vector2 t)
