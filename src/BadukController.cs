@@ -31,7 +31,7 @@ public class BadukController : MonoBehaviour {
     string resp_text;
     bool clear_;
 
-    string[] emh;
+    string[] level_names;
 
     GoogleMobileAds.Api.InterstitialAd interstitial;
     GoogleMobileAds.Api.AdRequest request;
@@ -82,7 +82,7 @@ public class BadukController : MonoBehaviour {
         Debug.Log("put! " + y + ", " + x);
         // The player plays black when the task is to kill, white otherwise; the server's stones
         // use the opposite colour.
-        string next = PanV1.putStone(cur_pan_, y, x, kill_ == true ? 'B' : 'W');
+        string next = PanV1.putStone(cur_pan_, y, x, kill_ ? 'B' : 'W');
         // putStone returns the same string for an illegal or off-board move, so nothing is sent
         // then.
         if (next == cur_pan_) return;
@@ -93,7 +93,7 @@ public class BadukController : MonoBehaviour {
 
         baduk.drawPan(cur_pan_, last_move_);
 
-        baduk.SetTurnText(kill_ == false ? 'B' : 'W');
+        baduk.SetTurnText(!kill_ ? 'B' : 'W');
 
         string url = GameController.api_adr + "dailyApi/move/" + dayid_ + "/" + cur_pan_ + "/100";
         
@@ -131,7 +131,7 @@ public class BadukController : MonoBehaviour {
         baduk.SetGreenCircle(level_*2+1, 0);
         baduk.SetRedXs();
         baduk.SetRate(percent_);
-        baduk.SetTurnText(kill_ == true ? 'B' : 'W');
+        baduk.SetTurnText(kill_ ? 'B' : 'W');
     }
     public void Draw()
     {
@@ -142,10 +142,10 @@ public class BadukController : MonoBehaviour {
         book_comp = false;
         // Effectively never; Update only fires the delay once Put or Refresh sets a real time.
         book_time = 1e35f;
-        emh = new string[3];
-        emh[0] = "Easy";
-        emh[1] = "Medium";
-        emh[2] = "Hard";
+        level_names = new string[3];
+        level_names[0] = "Easy";
+        level_names[1] = "Medium";
+        level_names[2] = "Hard";
     }
 	void Update () {
 	    // Both flags must be set before ProcessResponse runs, whichever arrives last triggers it.
@@ -274,14 +274,11 @@ public class BadukController : MonoBehaviour {
         if (n_move != -1)
         {
             // The server move is a flat index; row is index / n and column index % n.
-            cur_pan_ = PanV1.putStone(cur_pan_, n_move / n, n_move % n, kill_ == false ? 'B' : 'W');
+            cur_pan_ = PanV1.putStone(cur_pan_, n_move / n, n_move % n, !kill_ ? 'B' : 'W');
 
-            int cx = n_move % n;
-            int cy = n_move / n;
-
-            last_move_ = cy * n + cx;
+            last_move_ = n_move;
             baduk.drawPan(cur_pan_, last_move_);
-            baduk.SetTurnText(kill_ == true ? 'B' : 'W');
+            baduk.SetTurnText(kill_ ? 'B' : 'W');
         }
 
         if (result == "WIN")
@@ -312,10 +309,10 @@ public class BadukController : MonoBehaviour {
     {
         Reset();
         baduk.drawPan(cur_pan_, last_move_);
-        baduk.SetTurnText(kill_ == true ? 'B' : 'W');
+        baduk.SetTurnText(kill_ ? 'B' : 'W');
         baduk.SetRate(percent_);
         // Ad and clear message appear only on exactly the required win count; level is 1-based
-        // here, indexing emh and rate_ with level - 1.
+        // here, indexing level_names and rate_ with level - 1.
         if (kth_yes_ == level_ * 2 + 1)
         {
             // POP AD!
@@ -330,7 +327,7 @@ public class BadukController : MonoBehaviour {
 
                 todaySet.SetRate(level_ - 1, percent_);
                 gameController.rate_[level_ - 1] = percent_;
-                gameController.MsgBox(LanguagePack.Get("Solved " + emh[level_ - 1]));
+                gameController.MsgBox(LanguagePack.Get("Solved " + level_names[level_ - 1]));
             }
         }
     }
