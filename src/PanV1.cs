@@ -21,19 +21,19 @@ public static class PanV1
         if (y < 0 || n <= y || x < 0 || n <= x) return state;
         if (state[y * n + x] != '.') return state;
 
-        int[] _isc = new int[n * n];
-        for (int i = 0; i < n * n; ++i) _isc[i] = 0;
+        int[] visited = new int[n * n];
+        for (int i = 0; i < n * n; ++i) visited[i] = 0;
 
-        char no;
-        if (c == 'B') no = 'W';
-        else if (c == 'W') no = 'B';
+        char other;
+        if (c == 'B') other = 'W';
+        else if (c == 'W') other = 'B';
         else return state;
 
         Queue<int> que = new Queue<int>();
         // Flood fill over empty points from the bottom-right corner; a move inside that connected
         // empty area, outside the problem, is refused.
         que.Enqueue(n * n - 1);
-        _isc[n * n - 1] = 1;
+        visited[n * n - 1] = 1;
 
         while (que.Count > 0)
         {
@@ -45,21 +45,21 @@ public static class PanV1
                 int cy = now / n + hy[i];
                 int cx = now % n + hx[i];
                 if (cy < 0 || n <= cy || cx < 0 || n <= cx) continue;
-                if (_isc[cy * n + cx] == 1) continue;
+                if (visited[cy * n + cx] == 1) continue;
                 if (state[cy * n + cx] != '.') continue;
                 que.Enqueue(cy * n + cx);
-                _isc[cy * n + cx] = 1;
+                visited[cy * n + cx] = 1;
             }
         }
-        if (_isc[y * n + x] != 0) return state;
+        if (visited[y * n + x] != 0) return state;
 
-        int[] ostone = new int[n * n];
+        int[] captured = new int[n * n];
         for (int i = 0; i < n * n; ++i)
         {
-            _isc[i] = 0;
-            ostone[i] = 0;
+            visited[i] = 0;
+            captured[i] = 0;
         }
-        bool is_steal = false;
+        bool captures = false;
         int free_cnt = 0;
         for (int i = 0; i < n; ++i)
         {
@@ -67,26 +67,26 @@ public static class PanV1
             {
                 // Each unvisited opposing group is filled once to count its liberties, not
                 // counting the point being played.
-                if (state[i*n+j] == no && _isc[i*n+j]==0)
+                if (state[i*n+j] == other && visited[i*n+j]==0)
                 {
                     que = new Queue<int>();
                     que.Enqueue(i*n+j);
-                    _isc[i*n+j] = 1;
+                    visited[i*n+j] = 1;
                     free_cnt = 0;
-                    Queue<int> get_stone = new Queue<int>();
+                    Queue<int> group = new Queue<int>();
                     while (que.Count > 0)
                     {
                         int now = que.Peek();
                         que.Dequeue();
                         
-                        get_stone.Enqueue(now);
+                        group.Enqueue(now);
                         
                         for (int t = 0; t < 4; ++t)
                         {
                             int cy = now / n + hy[t];
                             int cx = now % n + hx[t];
                             if (cy < 0 || n <= cy || cx < 0 || n <= cx) continue;
-                            if (_isc[cy * n + cx] == 1) continue;
+                            if (visited[cy * n + cx] == 1) continue;
                             if (state[cy * n + cx] == '.')
                             {
                                 // The played point no longer counts as a liberty; a group left
@@ -94,33 +94,33 @@ public static class PanV1
                                 if (cy == y && cx == x) continue;
                                 ++free_cnt;
                             }
-                            if (state[cy * n + cx] == no)
+                            if (state[cy * n + cx] == other)
                             {
-                                _isc[cy * n + cx] = 1;
+                                visited[cy * n + cx] = 1;
                                 que.Enqueue(cy * n + cx);
                             }
                         }
                     }
                     if (free_cnt == 0)
                     {
-                        is_steal = true;
-                        while (get_stone.Count > 0)
+                        captures = true;
+                        while (group.Count > 0)
                         {
-                            ostone[get_stone.Peek()] = 1;
-                            get_stone.Dequeue();
+                            captured[group.Peek()] = 1;
+                            group.Dequeue();
                         }
                     }
                 }
             }
         }
         // A capturing move is always legal, even if the stone would otherwise have no liberty.
-        if (is_steal)
+        if (captures)
         {
             string next = string.Empty;
             for (int i = 0; i < n * n; ++i)
             {
                 if (y * n + x == i) next += c;
-                else if (ostone[i] == 1) next += '.';
+                else if (captured[i] == 1) next += '.';
                 else next += state[i];
             }
             return next;
@@ -130,7 +130,7 @@ public static class PanV1
         // the move is suicide and rejected.
         que = new Queue<int>();
         que.Enqueue(y * n + x);
-        _isc[y * n + x] = 1;
+        visited[y * n + x] = 1;
         free_cnt = 0;
         while (que.Count > 0)
         {
@@ -141,7 +141,7 @@ public static class PanV1
                 int cy = now / n + hy[i];
                 int cx = now % n + hx[i];
                 if (cy < 0 || n <= cy || cx < 0 || n <= cx) continue;
-                if (_isc[cy * n + cx] == 1) continue;
+                if (visited[cy * n + cx] == 1) continue;
                 if (state[cy * n + cx] == '.')
                 {
                     free_cnt = 1;
@@ -149,7 +149,7 @@ public static class PanV1
                 }
                 if (state[cy * n + cx] == c)
                 {
-                    _isc[cy * n + cx] = 1;
+                    visited[cy * n + cx] = 1;
                     que.Enqueue(cy * n + cx);
                 }
             }
