@@ -15,8 +15,8 @@ public class MenuBtn : MonoBehaviour {
 
 		unit_px = (Screen.dpi > 0 ? Screen.dpi : 326) / 2.9f;
 
-		GameObject me = GameObject.FindWithTag ("Menu");
-		int num = me.transform.childCount;
+		GameObject menu = GameObject.FindWithTag ("Menu");
+		int num = menu.transform.childCount;
 
 		// num is the menu's child count when this button starts, so that count picks the slot.
 		// With unit_px 100, the first button is 120 tall.
