@@ -1,4 +1,4 @@
-// The rules, branches and error paths the jobs rest on: the Go rules, the countdown, the parsing of
+// The rules, branches and error paths the game rests on: the Go rules, the countdown, the parsing of
 // today's set, the saved solved levels and day, and the board's handling of the server's replies.
 using System.Collections.Generic;
 using UnityEngine;
